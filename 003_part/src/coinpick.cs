@@ -1,0 +1,37 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class coinpick : MonoBehaviour
+{
+	public coinpick()
+	{
+	}
+
+	/// <summary>
+	/// Hidden rather than destroyed, so the sound it has just started can play out.
+	/// </summary>
+	public virtual  void  OnTriggerEnter( Collider other  )
+	{
+		if(other.gameObject.name == "Bip001")
+		{
+			 audio.Play() ;
+			gameObject.renderer.enabled = false ;
+		}
+	}
+
+	public virtual  void  Start()
+	{
+	}
+
+	public virtual  void  Update()
+	{
+	}
+
+	public virtual  void  Main()
+	{
+	}
+
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class killerrain : MonoBehaviour
+{
+	public Transform player;
+	
+	public bool once;
+	
+	public bool o;
+	
+	public killerrain()
+	{
+	}
+
+	public virtual  void  Start()
+	{
+		o = false;
+	}
+
+	public virtual  void  Update()
+	{
+		if(start.pos == 0)
+			once = false;
+		bool hidden = false;
+		// A segment more than 320 units behind the player is out of play.
+		if(!((transform.position.z + 320) >= player.transform.position.z))
+		{
+			// A segment at z 0 is only deactivated, never destroyed; copies from mult start at z
+			// 300 or more.
+			if((transform.position.z == 0) && !once)
+			{
+				mult.tn -= 1;
+				once = true;
+				gameObject.active = false;
+				hidden = true;
+			}
+		}
+		// hidden stops a segment removed above from being counted a second time here.
+		if(!hidden && (start.pos == 0 || !((transform.position.z + 320) >= player.transform.position.z)))
+		{
+			if(!(transform.position.z <= 0))
+			{
+				mult.tn -= 1;
+				UnityEngine.Object.Destroy( gameObject );
+			}
+		}
+		if((start.pos == 0) && !(transform.position.z <= 0))
+		{
+			mult.tn = 0;
+			UnityEngine.Object.Destroy( gameObject );
+		}
+	}
+
+	public virtual  void  Main()
+	{
+	}
+
+}

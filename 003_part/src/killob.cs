@@ -1,0 +1,36 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class killob : MonoBehaviour
+{
+	public Transform player;
+	
+	public killob()
+	{
+	}
+
+	public virtual  void  Start()
+	{
+	}
+
+	public virtual  void  Update()
+	{
+		// Removed on reset (pos 0), or once it is more than 40 units behind the player.
+		if(start.pos != 0)
+		{
+			if((transform.position.z + 40) >= player.transform.position.z)
+			{
+				return ;
+			}
+		}
+		UnityEngine.Object.Destroy( gameObject );
+	}
+
+	public virtual  void  Main()
+	{
+	}
+
+}
