@@ -10,7 +10,7 @@ public static class Program
 {
 	public const float frame = 1f / 30;
 
-	static GameObject Make(string name, Transform parent, params Type[] components)
+	public static GameObject Make(string name, Transform parent, params Type[] components)
 	{
 		var go = new GameObject(name);
 		go.transform.parent = parent;
