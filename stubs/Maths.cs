@@ -30,7 +30,6 @@ namespace UnityEngine
 
 		/// <summary>Clamps t to 0..1, so t past 1 gives b.</summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
-
 	}
 
 	public struct Quaternion
