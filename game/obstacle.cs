@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class obstacle : MonoBehaviour
@@ -102,7 +100,7 @@ public class obstacle : MonoBehaviour
 				// Range excludes 340, so the seventeen 20-wide buckets below are equally likely.
 				rp = UnityEngine.Random.Range(0, 340);
 				int zg = 50;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, rp));
+				UnityEngine.Debug.Log(rp);
 				if(rp < 20)
 				{
 					// Each branch pairs its prefab with that prefab's own height and rotation.

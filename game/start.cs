@@ -1,6 +1,3 @@
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-
 [System.Serializable]
 public class start : UnityEngine.MonoBehaviour
 {
@@ -100,7 +97,7 @@ public class start : UnityEngine.MonoBehaviour
 			this.cam.transform.localPosition = new UnityEngine.Vector3(0, 20, -34);
 			this.cam.transform.localRotation = UnityEngine.Quaternion.Euler(20, 0, 0);
 			this.transform.position = new UnityEngine.Vector3(0, -10, 0);
-			this.highscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("HighScore : ", UnityEngine.PlayerPrefs.GetInt("Ghs", 0));
+			this.highscore.text = "HighScore : " + UnityEngine.PlayerPrefs.GetInt("Ghs", 0);
 			this.tap.text = "Tap To Play";
 			this.nhs.active = false;
 			speed = 30;
@@ -141,8 +138,8 @@ public class start : UnityEngine.MonoBehaviour
 			}
 			this.transform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
 			// The score is the whole-number forward distance, so it starts at the reset z of 0.
-			this.score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score: ", UnityScript.Lang.UnityBuiltins.parseInt(this.transform.position.z));
-			this.hs = UnityScript.Lang.UnityBuiltins.parseInt(this.transform.position.z);
+			this.score.text = "Score: " + (int)this.transform.position.z;
+			this.hs = (int)this.transform.position.z;
 		}
 		UnityEngine.Touch touch2 = default(UnityEngine.Touch);
 		if (pos == 2)
@@ -151,7 +148,7 @@ public class start : UnityEngine.MonoBehaviour
 			{
 				this.score.active = false;
 				this.plane.transform.animation.Play("pdown");
-				this.highscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" score : ", this.hs);
+				this.highscore.text = " score : " + this.hs;
 				// The best score is only written when this run beats the stored value, so a tie
 				// leaves it unchanged.
 				if (!(UnityEngine.PlayerPrefs.GetInt("Ghs", 0) >= this.hs))
