@@ -4,10 +4,6 @@ using System;
 [Serializable]
 public class coinpick : MonoBehaviour
 {
-	public coinpick()
-	{
-	}
-
 	/// <summary>
 	/// Hidden rather than destroyed, so the sound it has just started can play out.
 	/// </summary>
@@ -25,10 +21,6 @@ public class coinpick : MonoBehaviour
 	}
 
 	public virtual  void  Update()
-	{
-	}
-
-	public virtual  void  Main()
 	{
 	}
 

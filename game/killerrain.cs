@@ -10,10 +10,6 @@ public class killerrain : MonoBehaviour
 	
 	public bool o;
 	
-	public killerrain()
-	{
-	}
-
 	public virtual  void  Start()
 	{
 		o = false;
@@ -51,10 +47,6 @@ public class killerrain : MonoBehaviour
 			mult.tn = 0;
 			UnityEngine.Object.Destroy( gameObject );
 		}
-	}
-
-	public virtual  void  Main()
-	{
 	}
 
 }

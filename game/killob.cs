@@ -6,10 +6,6 @@ public class killob : MonoBehaviour
 {
 	public Transform player;
 	
-	public killob()
-	{
-	}
-
 	public virtual  void  Start()
 	{
 	}
@@ -25,10 +21,6 @@ public class killob : MonoBehaviour
 			}
 		}
 		UnityEngine.Object.Destroy( gameObject );
-	}
-
-	public virtual  void  Main()
-	{
 	}
 
 }

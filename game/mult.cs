@@ -22,10 +22,6 @@ public class mult : MonoBehaviour
 	
 	public Transform t3;
 	
-	public mult()
-	{
-	}
-
 	public virtual  void  Start()
 	{
 		once = true;
@@ -79,10 +75,6 @@ public class mult : MonoBehaviour
 			tgap += 300;
 			tn++;
 		}
-	}
-
-	public virtual  void  Main()
-	{
 	}
 
 }

@@ -55,10 +55,6 @@ public class obstacle : MonoBehaviour
 	
 	public Transform r;
 	
-	public obstacle()
-	{
-	}
-
 	/// <summary>
 	/// Moves thisTransform in a straight line from startPos to endPos over time seconds, one step
 	/// per frame.
@@ -226,10 +222,6 @@ public class obstacle : MonoBehaviour
 			// Rows start at z 200, 350, 500 and 650.
 			zgap += 150;
 		}
-	}
-
-	public virtual  void  Main()
-	{
 	}
 
 }

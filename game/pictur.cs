@@ -49,9 +49,5 @@ public class pictur : MonoBehaviour {
 	{
 		//何も無い
 		}
-	public virtual void Main ()
-	{
-		
-	}
 	
 }

@@ -176,8 +176,4 @@ public class start : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
