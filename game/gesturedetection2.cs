@@ -38,12 +38,12 @@ public class gesturedetection2 : MonoBehaviour
 		if ( right == true ) {
 			
 			p ++;
-			StartCoroutine_Auto( jumpObject (this.transform,new Vector3(transform.position.x,transform.position.y,transform.position.z),new Vector3(transform.position.x+12,transform.position.y,transform.position.z),0.1f));
+			StartCoroutine_Auto( jumpObject (this.transform,transform.position,new Vector3(transform.position.x+12,transform.position.y,transform.position.z),0.1f));
 	
 		
 			}else{
 			p--;
-			StartCoroutine_Auto(	jumpObject (this.transform,new Vector3(transform.position.x,transform.position.y,transform.position.z),new Vector3(transform.position.x-12,transform.position.y,transform.position.z),0.1f));}
+			StartCoroutine_Auto(	jumpObject (this.transform,transform.position,new Vector3(transform.position.x-12,transform.position.y,transform.position.z),0.1f));}
 	
 	}
 
@@ -129,10 +129,7 @@ public class gesturedetection2 : MonoBehaviour
 				startPos = touch.position;
 				break;
 			case TouchPhase.Ended:
-				float swipeTime = Time.time - startTime;
-
 				float swipeDistance = (touch.position - startPos).magnitude;
-				Vector2 position=new Vector2(touch.position.x,touch.position.y);
 				
 				
 				

@@ -102,10 +102,9 @@ public class start : UnityEngine.MonoBehaviour
 			this.nhs.active = false;
 			speed = 30;
 		}
-		UnityEngine.Touch touch = default(UnityEngine.Touch);
 		if (UnityEngine.Input.touchCount > 0 && npos == 20)
 		{
-			touch = UnityEngine.Input.touches[0];
+			UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 			if (touch.phase == UnityEngine.TouchPhase.Began)
 			{
 				// Touch y is measured from the bottom of the screen, so only taps in the top third
@@ -141,7 +140,6 @@ public class start : UnityEngine.MonoBehaviour
 			this.score.text = "Score: " + (int)this.transform.position.z;
 			this.hs = (int)this.transform.position.z;
 		}
-		UnityEngine.Touch touch2 = default(UnityEngine.Touch);
 		if (pos == 2)
 		{
 			if (npos == 2)
@@ -162,10 +160,10 @@ public class start : UnityEngine.MonoBehaviour
 			}
 			if (UnityEngine.Input.touchCount > 0 && npos == 11)
 			{
-				touch2 = UnityEngine.Input.touches[0];
-				if (touch2.phase == UnityEngine.TouchPhase.Began)
+				UnityEngine.Touch touch = UnityEngine.Input.touches[0];
+				if (touch.phase == UnityEngine.TouchPhase.Began)
 				{
-					if (!(touch2.position.y <= UnityEngine.Screen.height * 2 / 3))
+					if (!(touch.position.y <= UnityEngine.Screen.height * 2 / 3))
 						UnityEngine.Application.OpenURL("market://details?id=YOUR_OTHER_APP_ID");
 					else
 					{
