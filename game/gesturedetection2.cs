@@ -134,11 +134,11 @@ public class gesturedetection2 : MonoBehaviour
 				
 				
 				// Up swipe: less than 50 px of sideways drift and more than 50 px long.
-				if (!( Mathf.Abs(touch.position.x - startPos.x) >= comfortZoneVerticalSwipe))
+				if (Mathf.Abs(touch.position.x - startPos.x) < comfortZoneVerticalSwipe)
 
-					if (!( swipeDistance <= minSwipeDistance))
+					if (swipeDistance > minSwipeDistance)
 
-						if (!( Mathf.Sign(touch.position.y - startPos.y) <= 0) && !moving
+						if (Mathf.Sign(touch.position.y - startPos.y) > 0 && !moving
 						    && !transform.animation.IsPlaying("dive"))
 							
 						{ StartCoroutine_Auto( playJumpSound ());
@@ -153,12 +153,12 @@ public class gesturedetection2 : MonoBehaviour
 
 
 				// Down swipe: same limits, with y decreasing.
-				if (!( Mathf.Abs(touch.position.x - startPos.x) >= comfortZoneVerticalSwipe))
+				if (Mathf.Abs(touch.position.x - startPos.x) < comfortZoneVerticalSwipe)
 					
 
-					if (!( swipeDistance <= minSwipeDistance))
+					if (swipeDistance > minSwipeDistance)
 						
-						if (!( Mathf.Sign(touch.position.y - startPos.y) >= 0) && !moving
+						if (Mathf.Sign(touch.position.y - startPos.y) < 0 && !moving
 						    && !transform.animation.IsPlaying("down"))
 
 
@@ -168,25 +168,25 @@ public class gesturedetection2 : MonoBehaviour
 				// Left is allowed from the centre or right lane (p 0 to -1, or 1 to 0). Vertical
 				// drift must stay under 250 px.
 				if(p >= 0)
-					if (!( Mathf.Abs(touch.position.y - startPos.y) >= comfortZoneHorizontalSwipe)
+					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe
 						
 						)
 
-					if (!( swipeDistance <= minSwipeDistance))
+					if (swipeDistance > minSwipeDistance)
 						
-						if (!( Mathf.Sign(touch.position.x - startPos.x) >= 0) && !moving)
+						if (Mathf.Sign(touch.position.x - startPos.x) < 0 && !moving)
 
 				{Debug.Log("pos   "+start.pos);moving = true;
 					updateSwipe(false);}
 				// Right is allowed from the centre or left lane, mirroring the left check.
 				if(p <= 0)
-					if (!( Mathf.Abs(touch.position.y - startPos.y) >= comfortZoneHorizontalSwipe)
+					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe
 						
 						)
 					
-					if (!( swipeDistance <= minSwipeDistance))
+					if (swipeDistance > minSwipeDistance)
 						
-						if (!( Mathf.Sign(touch.position.x - startPos.x) <= 0) && !moving)
+						if (Mathf.Sign(touch.position.x - startPos.x) > 0 && !moving)
 						
 					{Debug.Log("pos   "+start.pos);moving = true;
 						updateSwipe(true);}

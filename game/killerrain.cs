@@ -21,7 +21,7 @@ public class killerrain : MonoBehaviour
 			once = false;
 		bool hidden = false;
 		// A segment more than 320 units behind the player is out of play.
-		if(!((transform.position.z + 320) >= player.transform.position.z))
+		if(transform.position.z + 320 < player.transform.position.z)
 		{
 			// A segment at z 0 is only deactivated, never destroyed; copies from mult start at z
 			// 300 or more.
@@ -34,15 +34,15 @@ public class killerrain : MonoBehaviour
 			}
 		}
 		// hidden stops a segment removed above from being counted a second time here.
-		if(!hidden && (start.pos == 0 || !((transform.position.z + 320) >= player.transform.position.z)))
+		if(!hidden && (start.pos == 0 || transform.position.z + 320 < player.transform.position.z))
 		{
-			if(!(transform.position.z <= 0))
+			if(transform.position.z > 0)
 			{
 				mult.tn -= 1;
 				UnityEngine.Object.Destroy( gameObject );
 			}
 		}
-		if((start.pos == 0) && !(transform.position.z <= 0))
+		if(start.pos == 0 && transform.position.z > 0)
 		{
 			mult.tn = 0;
 			UnityEngine.Object.Destroy( gameObject );

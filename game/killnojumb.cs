@@ -37,10 +37,10 @@ public class killnojumb : MonoBehaviour
 	{
 
 
-		Debug.Log("Player   " +(o.gameObject.transform).name);
+		Debug.Log("Player   " + o.gameObject.transform.name);
 
 		// Only the collider named "Bip001" counts. A jump in progress lets it pass.
-		if(((o.gameObject.transform).name =="Bip001") && (!(soldier.animation.IsPlaying("jump"))) )
+		if(o.gameObject.transform.name == "Bip001" && !soldier.animation.IsPlaying("jump"))
 		{
 			// Pushes the player back 1 unit on z over 0.5 s.
 			StartCoroutine_Auto( jumpObject(player,player.transform.position,new Vector3(player.transform.position.x,player.transform.position.y,player.transform.position.z-1),0.5f));

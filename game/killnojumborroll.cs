@@ -36,10 +36,10 @@ public class killnojumborroll : MonoBehaviour
 	{
 
 		
-		Debug.Log("Player   " +(o.gameObject.transform).name);
+		Debug.Log("Player   " + o.gameObject.transform.name);
 		
 		// Only "Bip001" counts, and either a jump or a roll in progress lets it pass.
-		if(((o.gameObject.transform).name =="Bip001") && (!(soldier.animation.IsPlaying("jump")))&& (!(soldier.animation.IsPlaying("roll1"))) )
+		if(o.gameObject.transform.name == "Bip001" && !soldier.animation.IsPlaying("jump") && !soldier.animation.IsPlaying("roll1"))
 		{
 			
 			// Pushes the player back 1 unit on z over 0.5 s.

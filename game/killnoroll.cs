@@ -38,10 +38,10 @@ public class killnoroll : MonoBehaviour
 	{
 
 		
-		Debug.Log("Player   " +(o.gameObject.transform).name);
+		Debug.Log("Player   " + o.gameObject.transform.name);
 		
 		// Only the collider named "Bip001" triggers it.
-		if( (((o.gameObject.transform).name =="Bip001")  && (!(soldier.animation.IsPlaying("roll1")))) )
+		if(o.gameObject.transform.name == "Bip001" && !soldier.animation.IsPlaying("roll1"))
 		{
 			
 			// Pushes the player back 1 unit on z over 0.5 s.

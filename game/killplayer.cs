@@ -12,7 +12,7 @@ public class killplayer : MonoBehaviour
 		
 		
 		// Any collider whose name starts with "ob" ends the run.
-		if(((o.gameObject.transform).name.StartsWith("ob")) )
+		if(o.gameObject.transform.name.StartsWith("ob"))
 		{
 			audio.Play();
 			whale.transform.animation.Stop();

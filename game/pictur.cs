@@ -17,7 +17,7 @@ public class pictur : MonoBehaviour {
 	{
 		if(i!=0) {                  //もしiの値がゼロでなかったら以下の処理
 			// An object at exactly z = 0 gets no decal.
-			if(!(transform.position.z<=0))	{           //もしオブジェクトのz座標がz>0だったら以下の処理
+			if(transform.position.z>0)	{           //もしオブジェクトのz座標がz>0だったら以下の処理
 				// Integer Random.Range excludes its upper bound, so s runs 0 to 99 and each of the
 				// five branches gets a 20% chance.
 				int s = Random.Range(0,100);          //0~99の整数乱数をsへ代入

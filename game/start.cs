@@ -110,7 +110,7 @@ public class start : UnityEngine.MonoBehaviour
 				// Touch y is measured from the bottom of the screen, so only taps in the top third
 				// open a store page; lower taps start the run. Integer math: on a 1920-pixel
 				// screen the limit is 1280.
-				if (!(touch.position.y <= UnityEngine.Screen.height * 2 / 3))
+				if (touch.position.y > UnityEngine.Screen.height * 2 / 3)
 					UnityEngine.Application.OpenURL("market://details?id=YOUR_APP_ID");
 				else
 				{
@@ -130,7 +130,7 @@ public class start : UnityEngine.MonoBehaviour
 			// One speed step per 100 units of distance, capped at 60. For example, z = 250 gives n
 			// = 2, so speed rises once for each new hundred until it reaches 60.
 			this.n = (int)(this.transform.position.z / 100);
-			if (this.n > this.c && !(speed >= 60))
+			if (this.n > this.c && speed < 60)
 			{
 				this.c = this.n;
 				speed += 1;
@@ -149,7 +149,7 @@ public class start : UnityEngine.MonoBehaviour
 				this.highscore.text = " score : " + this.hs;
 				// The best score is only written when this run beats the stored value, so a tie
 				// leaves it unchanged.
-				if (!(UnityEngine.PlayerPrefs.GetInt("Ghs", 0) >= this.hs))
+				if (UnityEngine.PlayerPrefs.GetInt("Ghs", 0) < this.hs)
 				{
 					UnityEngine.Debug.Log("sdfsd");
 					this.nhs.active = true;
@@ -163,7 +163,7 @@ public class start : UnityEngine.MonoBehaviour
 				UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 				if (touch.phase == UnityEngine.TouchPhase.Began)
 				{
-					if (!(touch.position.y <= UnityEngine.Screen.height * 2 / 3))
+					if (touch.position.y > UnityEngine.Screen.height * 2 / 3)
 						UnityEngine.Application.OpenURL("market://details?id=YOUR_OTHER_APP_ID");
 					else
 					{
