@@ -9,8 +9,8 @@ public class SkyboxRandomizer : MonoBehaviour {
 	//everything below is part of the skybox function
 	void Update () {
 		//only if the game is running a session or is in the menu screen
-		if(start.npos == 0) {
-			// Runs every frame while start.npos is 0, so the material can change each frame rather
+		if(start.step == 0) {
+			// Runs every frame while start.step is 0, so the material can change each frame rather
 			// than once per session.
 			GameObject go = Camera.main.gameObject;
 			Skybox sky = go.GetComponent<Skybox>();

@@ -31,7 +31,7 @@ public class barrel1 : MonoBehaviour {
 	public void Update () {
 
 			//controls barbel speed
-			if(start.pos == 1) {
+			if(start.state == 1) {
 				// 5 units per second along the barrel's own forward axis, e.g. 0.5 over a 0.1 s
 				// frame
 				transform.Translate (Vector3.forward * Time.deltaTime * 5);

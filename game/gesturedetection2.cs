@@ -18,10 +18,10 @@ public class gesturedetection2 : MonoBehaviour
 	public float comfortZoneHorizontalSwipe=250;
 	public float  minSwipeDistance=50;
 	/// <summary>
-	/// Lane offset from the centre. The p &gt;= 0 and p &lt;= 0 guards in Update keep it within
+	/// Lane offset from the centre. The lane &gt;= 0 and lane &lt;= 0 guards in Update keep it within
 	/// -1..1, which gives three lanes 12 units apart.
 	/// </summary>
-	static public int p;
+	static public int lane;
 	public  Transform mummy;
 	public  Transform cam;
 	public Transform whale;
@@ -29,7 +29,7 @@ public class gesturedetection2 : MonoBehaviour
 	public AudioClip jumb;
 
 	/// <summary>
-	/// Slides 12 units sideways over 0.1 s and steps p. Callers must check the lane bounds before
+	/// Slides 12 units sideways over 0.1 s and steps lane. Callers must check the lane bounds before
 	/// calling.
 	/// </summary>
 	public virtual  void  updateSwipe ( 
@@ -37,12 +37,12 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		if ( right == true ) {
 			
-			p ++;
+			lane ++;
 			StartCoroutine_Auto( jumpObject (this.transform,transform.position,new Vector3(transform.position.x+12,transform.position.y,transform.position.z),0.1f));
 	
 		
 			}else{
-			p--;
+			lane--;
 			StartCoroutine_Auto(	jumpObject (this.transform,transform.position,new Vector3(transform.position.x-12,transform.position.y,transform.position.z),0.1f));}
 	
 	}
@@ -108,11 +108,11 @@ public class gesturedetection2 : MonoBehaviour
 
 	public virtual  void  Update ()
 	{  
-		// Outside a run (pos 0) the lane offset recentres. Touches are read only while pos is 1,
-		// so a kill script setting pos to 2 ends control.
-		if (start.pos == 0)
-		p = 0;
-		if ((Input.touchCount >0)  && (start.pos ==1))		
+		// Outside a run (state 0) the lane offset recentres. Touches are read only while state is 1,
+		// so a kill script setting state to 2 ends control.
+		if (start.state == 0)
+		lane = 0;
+		if ((Input.touchCount >0)  && (start.state ==1))		
 		{   
 			
 			
@@ -165,9 +165,9 @@ public class gesturedetection2 : MonoBehaviour
 			{
 				moving=true;transform.animation.Play("down");
 							}
-				// Left is allowed from the centre or right lane (p 0 to -1, or 1 to 0). Vertical
+				// Left is allowed from the centre or right lane (lane 0 to -1, or 1 to 0). Vertical
 				// drift must stay under 250 px.
-				if(p >= 0)
+				if(lane >= 0)
 					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe
 						
 						)
@@ -176,10 +176,10 @@ public class gesturedetection2 : MonoBehaviour
 						
 						if (Mathf.Sign(touch.position.x - startPos.x) < 0 && !moving)
 
-				{Debug.Log("pos   "+start.pos);moving = true;
+				{Debug.Log("state   "+start.state);moving = true;
 					updateSwipe(false);}
 				// Right is allowed from the centre or left lane, mirroring the left check.
-				if(p <= 0)
+				if(lane <= 0)
 					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe
 						
 						)
@@ -188,7 +188,7 @@ public class gesturedetection2 : MonoBehaviour
 						
 						if (Mathf.Sign(touch.position.x - startPos.x) > 0 && !moving)
 						
-					{Debug.Log("pos   "+start.pos);moving = true;
+					{Debug.Log("state   "+start.state);moving = true;
 						updateSwipe(true);}
 
 				break;

@@ -17,7 +17,7 @@ public class killerrain : MonoBehaviour
 
 	public virtual  void  Update()
 	{
-		if(start.pos == 0)
+		if(start.state == 0)
 			once = false;
 		bool hidden = false;
 		// A segment more than 320 units behind the player is out of play.
@@ -27,24 +27,24 @@ public class killerrain : MonoBehaviour
 			// 300 or more.
 			if((transform.position.z == 0) && !once)
 			{
-				mult.tn -= 1;
+				mult.copies -= 1;
 				once = true;
 				gameObject.active = false;
 				hidden = true;
 			}
 		}
 		// hidden stops a segment removed above from being counted a second time here.
-		if(!hidden && (start.pos == 0 || transform.position.z + 320 < player.transform.position.z))
+		if(!hidden && (start.state == 0 || transform.position.z + 320 < player.transform.position.z))
 		{
 			if(transform.position.z > 0)
 			{
-				mult.tn -= 1;
+				mult.copies -= 1;
 				UnityEngine.Object.Destroy( gameObject );
 			}
 		}
-		if(start.pos == 0 && transform.position.z > 0)
+		if(start.state == 0 && transform.position.z > 0)
 		{
-			mult.tn = 0;
+			mult.copies = 0;
 			UnityEngine.Object.Destroy( gameObject );
 		}
 	}

@@ -46,8 +46,8 @@ public class killnoroll : MonoBehaviour
 			
 			// Pushes the player back 1 unit on z over 0.5 s.
 			StartCoroutine_Auto( jumpObject(player,player.transform.position,new Vector3(player.transform.position.x,player.transform.position.y,player.transform.position.z-1),0.5f));
-			// pos 2 stops swipe input, and speed 0 stops the scrolling.
-			start.pos =2;
+			// state 2 stops swipe input, and speed 0 stops the scrolling.
+			start.state =2;
 			start.speed =0 ;
 			cam.transform.animation.Play("death");
 
@@ -55,12 +55,12 @@ public class killnoroll : MonoBehaviour
 			audio.PlayOneShot(hit);
 			
 			
-			// These are scaled-time waits, so npos is set 0.5 game seconds after the hit.
+			// These are scaled-time waits, so step is set 0.5 game seconds after the hit.
 			yield return new WaitForSeconds (0.25f);
 			audio.PlayOneShot(man);
 			
 			yield return new WaitForSeconds (0.25f);
-			start.npos=2;
+			start.step=2;
 			
 			
 		}

@@ -12,8 +12,8 @@ public class killob : MonoBehaviour
 
 	public virtual  void  Update()
 	{
-		// Removed on reset (pos 0), or once it is more than 40 units behind the player.
-		if(start.pos != 0)
+		// Removed on reset (state 0), or once it is more than 40 units behind the player.
+		if(start.state != 0)
 		{
 			if((transform.position.z + 40) >= player.transform.position.z)
 			{

@@ -21,10 +21,10 @@ public class killplayer : MonoBehaviour
 			
 			
 			
-			// Unlike the soldier kills, npos is set at once with no delay.
-			start.pos =2;
+			// Unlike the soldier kills, step is set at once with no delay.
+			start.state =2;
 			start.speed =0 ;
-			start.npos=2;
+			start.step=2;
 			
 			
 		}

@@ -8,7 +8,7 @@ public class mult : MonoBehaviour
 	/// Count of live copies. A new copy is spawned only when removals bring it below 1.
 	/// </summary>
 	[NonSerialized]
-	public static int tn;
+	public static int copies;
 	
 	public bool once;
 	
@@ -29,33 +29,33 @@ public class mult : MonoBehaviour
 
 	public virtual  void  Update()
 	{
-		if(start.pos == 2)
+		if(start.state == 2)
 		{
 			terrain.active = true;
 		}
-		if((start.pos == 1) && once)
+		if((start.state == 1) && once)
 		{
 			tgap = 300;
-			tn = 0;
+			copies = 0;
 			terrain = null;
 			t1.active = false;
 			t2.active = false;
 			t3.active = false;
 			once = false;
-			// start.t picks the segment: below 5 t1, below 10 t2, below 15 t3.
-			if(start.t < 5)
+			// start.terrainPick chooses the segment: below 5 t1, below 10 t2, below 15 t3.
+			if(start.terrainPick < 5)
 			{
 				terrain = t1;
 			}
 			else
 			{
-				if(start.t < 10)
+				if(start.terrainPick < 10)
 				{
 					terrain = t2;
 				}
 				else
 				{
-					if(start.t < 15)
+					if(start.terrainPick < 15)
 					{
 						terrain = t3;
 					}
@@ -63,17 +63,17 @@ public class mult : MonoBehaviour
 			}
 			terrain.active = true;
 		}
-		if(start.pos == 0)
+		if(start.state == 0)
 		{
 			once = true;
 		}
-		if(tn < 1 && start.pos == 1)
+		if(copies < 1 && start.state == 1)
 		{
 			// Copies keep the template's x and y; z steps 300, 600, 900.
-			Transform newter = (Transform) UnityEngine.Object.Instantiate(terrain, new Vector3(terrain.transform.position.x, terrain.transform.position.y, tgap), Quaternion.Euler(0, 0, 0));
-			newter.active = true;
+			Transform newTerrain = (Transform) UnityEngine.Object.Instantiate(terrain, new Vector3(terrain.transform.position.x, terrain.transform.position.y, tgap), Quaternion.Euler(0, 0, 0));
+			newTerrain.active = true;
 			tgap += 300;
-			tn++;
+			copies++;
 		}
 	}
 

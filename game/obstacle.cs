@@ -51,7 +51,7 @@ public class obstacle : MonoBehaviour
 	/// Static, so every obstacle component shares one row count.
 	/// </summary>
 	[NonSerialized]
-	public static int ono;
+	public static int rows;
 	
 	public Transform r;
 	
@@ -79,13 +79,13 @@ public class obstacle : MonoBehaviour
 	public virtual  void  Update()
 	{
 		// While in state 0, the first row stays set for z 200 and the row count stays at 0.
-		if(start.pos == 0)
+		if(start.state == 0)
 		{
 			zgap = 200;
-			ono = 0;
+			rows = 0;
 		}
 		// One row per frame while fewer than four rows have been placed since the last reset.
-		if(start.pos == 1 && ono < 4)
+		if(start.state == 1 && rows < 4)
 		{
 			int j = -1;
 			// Lanes j = -1, 0, 1 sit at x -12, 0, 12 and z zgap-50, zgap, zgap+50. The first row
@@ -218,7 +218,7 @@ public class obstacle : MonoBehaviour
 			}
 			// oo goes once per row, at the centre lane's z.
 			r = (Transform) UnityEngine.Object.Instantiate(oo, new Vector3(0, 0, zgap), Quaternion.Euler(0, 0, 0));
-			ono++;
+			rows++;
 			// Rows start at z 200, 350, 500 and 650.
 			zgap += 150;
 		}

@@ -11,14 +11,14 @@ public class ominus : MonoBehaviour
 	
 	public virtual  void  Update ()
 	{
-		// While pos is 0 every object is removed at once. Otherwise one is kept until it falls
+		// While state is 0 every object is removed at once. Otherwise one is kept until it falls
 		// more than 40 behind: player z 100 keeps z 60 and drops z 59.
-		if (start.pos != 0)
+		if (start.state != 0)
 		if (((transform.position.z+40) >= player.position.z))
 		{   return ;
 		}
 		// Runs once per object, since Destroy takes effect at frame end.
-		obstacle.ono--;
+		obstacle.rows--;
 		Destroy(gameObject);
 		
 		

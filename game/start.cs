@@ -2,13 +2,13 @@
 public class start : UnityEngine.MonoBehaviour
 {
 	[System.NonSerialized]
-	public static int pos;
+	public static int state;
 
 	[System.NonSerialized]
-	public static int t;
+	public static int terrainPick;
 
 	[System.NonSerialized]
-	public static int npos;
+	public static int step;
 
 	public UnityEngine.TextMesh tap;
 
@@ -66,16 +66,16 @@ public class start : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		npos = 0;
-		pos = 0;
+		step = 0;
+		state = 0;
 	}
 
 	public virtual void Update()
 	{
-		// State machine: pos is the phase (0 reset, 1 running, 2 ended) and npos marks its
-		// progress. Setting npos to 20 means this reset block runs only once per round and touches
+		// State machine: state is 0 (reset), 1 (running) or 2 (ended), and step marks its
+		// progress. Setting step to 20 means this reset block runs only once per round and touches
 		// are only accepted after it.
-		if (pos == 0 && npos == 0)
+		if (state == 0 && step == 0)
 		{
 			this.f++;
 			if (this.f % 2 == 0 && this.f < 20) i = 0;
@@ -84,15 +84,15 @@ public class start : UnityEngine.MonoBehaviour
 			this.bcar.transform.localPosition = new UnityEngine.Vector3(0, 1, 0);
 			this.bcar.transform.localRotation = UnityEngine.Quaternion.Euler(0, 180, 0);
 			this.car.animation.Play("fastswim2");
-			int q = UnityEngine.Random.Range(0, 15);
+			int sky = UnityEngine.Random.Range(0, 15);
 			// Each of the three sky materials gets five of the fifteen values from Range(0, 15),
 			// because the upper bound is excluded.
-			if (q < 5) UnityEngine.RenderSettings.skybox = this.mat1; else if (q < 10) UnityEngine.RenderSettings.skybox = this.mat2; else if (q < 15) UnityEngine.RenderSettings.skybox = this.mat3;
+			if (sky < 5) UnityEngine.RenderSettings.skybox = this.mat1; else if (sky < 10) UnityEngine.RenderSettings.skybox = this.mat2; else if (sky < 15) UnityEngine.RenderSettings.skybox = this.mat3;
 			this.c = 0;
 			this.car.active = true;
 			this.cam.animation.Stop();
-			t = UnityEngine.Random.Range(0, 15);
-			npos = 20;
+			terrainPick = UnityEngine.Random.Range(0, 15);
+			step = 20;
 			this.plane.transform.localPosition = new UnityEngine.Vector3(0.0f, 0.1879857f, 1.380944f);
 			this.cam.transform.localPosition = new UnityEngine.Vector3(0, 20, -34);
 			this.cam.transform.localRotation = UnityEngine.Quaternion.Euler(20, 0, 0);
@@ -102,7 +102,7 @@ public class start : UnityEngine.MonoBehaviour
 			this.nhs.active = false;
 			speed = 30;
 		}
-		if (UnityEngine.Input.touchCount > 0 && npos == 20)
+		if (UnityEngine.Input.touchCount > 0 && step == 20)
 		{
 			UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 			if (touch.phase == UnityEngine.TouchPhase.Began)
@@ -114,18 +114,18 @@ public class start : UnityEngine.MonoBehaviour
 					UnityEngine.Application.OpenURL("market://details?id=YOUR_APP_ID");
 				else
 				{
-					npos = 1;
-					pos = 1;
+					step = 1;
+					state = 1;
 				}
 			}
 		}
-		if (pos == 1)
+		if (state == 1)
 		{
-			if (npos == 1)
+			if (step == 1)
 			{
 				this.score.active = true;
 				this.plane.transform.animation.Play("up");
-				npos = 3;
+				step = 3;
 			}
 			// One speed step per 100 units of distance, capped at 60. For example, z = 250 gives n
 			// = 2, so speed rises once for each new hundred until it reaches 60.
@@ -140,9 +140,9 @@ public class start : UnityEngine.MonoBehaviour
 			this.score.text = "Score: " + (int)this.transform.position.z;
 			this.hs = (int)this.transform.position.z;
 		}
-		if (pos == 2)
+		if (state == 2)
 		{
-			if (npos == 2)
+			if (step == 2)
 			{
 				this.score.active = false;
 				this.plane.transform.animation.Play("pdown");
@@ -156,9 +156,9 @@ public class start : UnityEngine.MonoBehaviour
 					UnityEngine.PlayerPrefs.SetInt("Ghs", (int)this.hs);
 				}
 				this.tap.text = "Home";
-				npos = 11;
+				step = 11;
 			}
-			if (UnityEngine.Input.touchCount > 0 && npos == 11)
+			if (UnityEngine.Input.touchCount > 0 && step == 11)
 			{
 				UnityEngine.Touch touch = UnityEngine.Input.touches[0];
 				if (touch.phase == UnityEngine.TouchPhase.Began)
@@ -167,8 +167,8 @@ public class start : UnityEngine.MonoBehaviour
 						UnityEngine.Application.OpenURL("market://details?id=YOUR_OTHER_APP_ID");
 					else
 					{
-						npos = 0;
-						pos = 0;
+						step = 0;
+						state = 0;
 					}
 				}
 			}

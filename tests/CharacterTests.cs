@@ -50,23 +50,23 @@ public class CharacterTests : GameTest
 		killer.GetField("soldier").SetValue(script, soldier.transform);
 		killer.GetField("player").SetValue(script, Program.Make("player", null).transform);
 		killer.GetField("cam").SetValue(script, Program.Make("cam", null, typeof(Animation)).transform);
-		start.pos = 1;
+		start.state = 1;
 		soldier.transform.animation.Play(spared);
 		Hit(bip, kill);
-		Assert.Equal(1, start.pos);
+		Assert.Equal(1, start.state);
 		soldier.transform.animation.Play(other);
 		bip.name = "Bip002";
 		Hit(bip, kill);
-		Assert.Equal(1, start.pos);
+		Assert.Equal(1, start.state);
 		bip.name = "Bip001";
 		Hit(bip, kill);
-		Assert.Equal(2, start.pos);
+		Assert.Equal(2, start.state);
 		Assert.Equal(0, start.speed);
 		Assert.True(soldier.transform.animation.IsPlaying("die"));
 		Program.Wait(0.45f);
-		Assert.Equal(0, start.npos);
+		Assert.Equal(0, start.step);
 		Program.Wait(0.15f);
-		Assert.Equal(2, start.npos);
+		Assert.Equal(2, start.step);
 	}
 
 	[Theory]
@@ -83,7 +83,7 @@ public class CharacterTests : GameTest
 		kind.GetField("e2").SetValue(script, e2.transform);
 		Engine.Frame(0.1f);
 		Assert.Equal(0, b.transform.position.x);
-		start.pos = 1;
+		start.state = 1;
 		Engine.Frame(0.1f);
 		Assert.Equal(0.5f, b.transform.position.x, 4);
 		Assert.Equal(0, b.transform.position.z, 4);
@@ -145,20 +145,20 @@ public class CharacterTests : GameTest
 	}
 
 	[Fact]
-	public void The_skybox_randomizer_gives_the_main_camera_one_of_its_skies_only_while_npos_is_0()
+	public void The_skybox_randomizer_gives_the_main_camera_one_of_its_skies_only_while_step_is_0()
 	{
 		GameObject cam = Program.Make("cam", null, typeof(Camera), typeof(SkyboxRandomizer));
 		SkyboxRandomizer skies = cam.GetComponent<SkyboxRandomizer>();
 		(skies.SkyboxMaterialOne, skies.SkyboxMaterialTwo) = (new Material(), new Material());
-		start.npos = 20;
+		start.step = 20;
 		Engine.Frame(Program.frame);
 		Assert.Null(cam.GetComponent<Skybox>());
-		start.npos = 0;
+		start.step = 0;
 		Engine.Frame(Program.frame);
 		Skybox sky = cam.GetComponent<Skybox>();
 		Assert.Contains(sky.material, new[] { skies.SkyboxMaterialOne, skies.SkyboxMaterialTwo });
 		sky.material = null;
-		start.npos = 20;
+		start.step = 20;
 		Engine.Frame(Program.frame);
 		Assert.Null(sky.material);
 	}

@@ -12,9 +12,9 @@ public abstract class GameTest
 	protected GameTest()
 	{
 		Engine.Reset();
-		start.pos = start.npos = start.t = start.i = 0;
+		start.state = start.step = start.terrainPick = start.i = 0;
 		start.speed = 0;
-		gesturedetection2.p = obstacle.ono = mult.tn = 0;
+		gesturedetection2.lane = obstacle.rows = mult.copies = 0;
 	}
 
 	protected static GameObject[] Copies(string prefix) => Engine.objects.Where(go => go.name.StartsWith(prefix) && go.name.EndsWith("(Clone)")).ToArray();
@@ -52,14 +52,14 @@ public class WhaleGameTests : GameTest
 		start game = Menu();
 		Program.Play(500, 1800);
 		Assert.Equal("market://details?id=YOUR_APP_ID", output.ToString().Trim());
-		Assert.Equal(0, start.pos);
+		Assert.Equal(0, start.state);
 		Program.Play(500, 500);
-		Assert.Equal(1, start.pos);
+		Assert.Equal(1, start.state);
 		Assert.True(game.score.active);
-		start.pos = start.npos = 2;
+		start.state = start.step = 2;
 		Program.Play(500, 1800);
 		Assert.EndsWith("YOUR_OTHER_APP_ID", output.ToString().Trim());
-		Assert.Equal(2, start.pos);
+		Assert.Equal(2, start.state);
 	}
 
 	[Fact]
@@ -143,7 +143,7 @@ public class WhaleGameTests : GameTest
 		MoveTo(game, 241);
 		Program.Wait(0.1f);
 		Assert.Equal(new float[] { 350, 500, 650, 800 }, Copies("row").Select(r => r.transform.position.z));
-		start.pos = 0;
+		start.state = 0;
 		Engine.Frame(Program.frame);
 		Assert.Empty(Copies("row"));
 		Assert.Empty(Copies("ob"));
@@ -153,7 +153,7 @@ public class WhaleGameTests : GameTest
 	public void Terrain_copies_the_picked_segment_every_300_as_older_ones_fall_320_behind_and_clears_them_on_reset()
 	{
 		start game = Menu();
-		start.t = 7;
+		start.terrainPick = 7;
 		Program.Play(500, 500);
 		mult terrain = Engine.objects.Single(go => go.name == "terrain").GetComponent<mult>();
 		Assert.True(terrain.t2.active);
@@ -167,7 +167,7 @@ public class WhaleGameTests : GameTest
 		MoveTo(game, 621);
 		Program.Wait(0.1f);
 		Assert.Equal(new float[] { 600, 900 }, Copies("segment2").Select(s => s.transform.position.z));
-		start.pos = 0;
+		start.state = 0;
 		Engine.Frame(Program.frame);
 		Assert.Empty(Copies("segment"));
 	}
@@ -183,9 +183,9 @@ public class WhaleGameTests : GameTest
 			thing.GetComponent<Collider>().size = Vector3.one;
 			thing.transform.position = game.car.position;
 			Engine.Frame(Program.frame);
-			Assert.Equal(name == "rock" ? 1 : 2, start.pos);
+			Assert.Equal(name == "rock" ? 1 : 2, start.state);
 		}
-		Assert.Equal(2, start.npos);
+		Assert.Equal(2, start.step);
 		Assert.Equal(0, start.speed);
 		Assert.True(game.bcar.animation.IsPlaying("die"));
 	}
