@@ -84,7 +84,7 @@ public class obstacle : MonoBehaviour
 			zgap = 200;
 			rows = 0;
 		}
-		// One row per frame while fewer than four rows have been placed since the last reset.
+		// One row per frame while fewer than four rows are out; ominus counts a row off as it goes.
 		if(start.state == 1 && rows < 4)
 		{
 			int j = -1;

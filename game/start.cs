@@ -49,8 +49,8 @@ public class start : UnityEngine.MonoBehaviour
 	public int f;
 
 	/// <summary>
-	/// Moves the object from startPos to endPos over time seconds. The final step can overshoot to
-	/// t slightly over 1, so the end position can be passed a little.
+	/// Moves the object from startPos to endPos over time seconds. Lerp clamps its last step, so the
+	/// object stops on endPos.
 	/// </summary>
 	public virtual System.Collections.IEnumerator jumpObject(UnityEngine.Transform thisTransform, UnityEngine.Vector3 startPos, UnityEngine.Vector3 endPos, float time)
 	{
